@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class Coin : MonoBehaviour
+{
+	public static bool HasRandomNoises = true;
+
+	private audioScript sound = new audioScript();
+
+	private void Update()
+	{
+		// Turns one degree per rendered frame, so spin speed follows the frame rate.
+		base.transform.Rotate(new Vector3(0f, 1f, 0f));
+	}
+
+	private void OnTriggerEnter()
+	{
+		string text = "Sounds/explosion";
+		// A random sound per pickup; once a level clears this flag, every coin plays the
+		// explosion.
+		if (HasRandomNoises)
+		{
+			switch (Random.Range(1, 5))
+			{
+			case 1:
+				text = "Sounds/shoot";
+				break;
+			case 2:
+				text = "Sounds/new";
+				break;
+			case 3:
+				text = "Sounds/hurt";
+				break;
+			case 4:
+				text = "Sounds/ammo_pickup";
+				break;
+			case 5:
+				text = "Sounds/switch";
+				break;
+			}
+		}
+		sound.PlayAudio(text, base.transform.position);
+		// The object named Player must carry a particleScript.
+		GameObject gameObject = GameObject.Find("Player");
+		gameObject.GetComponent<particleScript>().PlayParticle(base.transform.position);
+		Object.Destroy(base.gameObject);
+	}
+}
