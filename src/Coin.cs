@@ -19,7 +19,7 @@ public class Coin : MonoBehaviour
 		// explosion.
 		if (HasRandomNoises)
 		{
-			switch (Random.Range(1, 5))
+			switch (Random.Range(1, 6))
 			{
 			case 1:
 				text = "Sounds/shoot";

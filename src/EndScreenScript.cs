@@ -4,8 +4,9 @@ public class EndScreenScript : MonoBehaviour
 {
 	private void Update()
 	{
-		// anyKey is true while any key or mouse button is held, not just on a new press.
-		if (Input.anyKey)
+		// anyKeyDown is true only on a new press, so a key still held from the story does not skip
+		// the screen.
+		if (Input.anyKeyDown)
 		{
 			SceneManager.NextLevel();
 		}

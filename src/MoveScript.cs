@@ -120,8 +120,7 @@ public class MoveScript : MonoBehaviour
 		RaycastHit hitInfo;
 		// Re-grounds every frame, not only on collision, so standing on a platform keeps both
 		// jumps available.
-		Physics.Raycast(base.transform.position, Vector3.down, out hitInfo);
-		if (hitInfo.distance < 0.5f)
+		if (Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
 		{
 			m_CanDoubleJump = true;
 			m_TouchingPlatform = true;
@@ -171,8 +170,7 @@ public class MoveScript : MonoBehaviour
 		if (collision.collider.name.Contains("Platform"))
 		{
 			RaycastHit hitInfo;
-			Physics.Raycast(base.transform.position, Vector3.down, out hitInfo);
-			if (hitInfo.distance < 0.5f)
+			if (Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
 			{
 				m_CanDoubleJump = true;
 				m_TouchingPlatform = true;
@@ -200,9 +198,8 @@ public class MoveScript : MonoBehaviour
 		if (collision.collider.name.Contains("Platform"))
 		{
 			RaycastHit hitInfo;
-			Physics.Raycast(base.transform.position, Vector3.down, out hitInfo);
 			// Leaving a wall while still standing on ground keeps the grounded state.
-			if (hitInfo.distance > 0.5f)
+			if (!Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) || hitInfo.distance > 0.5f)
 			{
 				m_TouchingPlatform = false;
 			}

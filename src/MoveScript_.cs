@@ -142,10 +142,9 @@ public class MoveScript_ : MonoBehaviour
 		if (collision.collider.name.Contains("Platform"))
 		{
 			RaycastHit hitInfo;
-			Physics.Raycast(base.transform.position, Vector3.down, out hitInfo);
 			// Landing needs ground within 0.5 below, so hitting a platform's side does not refill
 			// jumps.
-			if (hitInfo.distance < 0.5f)
+			if (Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
 			{
 				m_CanDoubleJump = true;
 				m_TouchingPlatform = true;
@@ -172,8 +171,7 @@ public class MoveScript_ : MonoBehaviour
 		if (collision.collider.name.Contains("Platform"))
 		{
 			RaycastHit hitInfo;
-			Physics.Raycast(base.transform.position, Vector3.down, out hitInfo);
-			if (hitInfo.distance > 0.5f)
+			if (!Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) || hitInfo.distance > 0.5f)
 			{
 				m_TouchingPlatform = false;
 			}

@@ -4,8 +4,8 @@ public class StartScreenScript : MonoBehaviour
 {
 	public void Update()
 	{
-		// Held keys or mouse buttons count as well as new presses.
-		if (Input.anyKey)
+		// Only a new press counts, so a key still held from the end screen does not skip it.
+		if (Input.anyKeyDown)
 		{
 			SceneManager.NextLevel();
 		}

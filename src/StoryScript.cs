@@ -107,9 +107,9 @@ public class StoryScript : MonoBehaviour
             }
             else if (_Text.Length == _TextLength)
             {
-                // Input is only read on tick frames. GetButtonDown is true only on its press
-                // frame, while Space uses GetKey so holding it is caught on the next tick.
-                if (Input.GetButtonDown("OneAButton") || Input.GetKey(KeyCode.Space))
+                // Input is only read on tick frames, so A and Space are read while held and a
+                // press is caught on the next tick.
+                if (Input.GetButton("OneAButton") || Input.GetKey(KeyCode.Space))
                 {
                    if (_Paragraphs.Count > 0)
                    {

@@ -4,6 +4,7 @@ public class TeleportScript : MonoBehaviour {
 
 	GameObject otherTeleport;
 	GameObject[] teleports;
+	Collider player;
 
 	// Use this for initialization
 	void Start () {
@@ -24,16 +25,24 @@ public class TeleportScript : MonoBehaviour {
     {
         if (other.name == "Player")
         {
-            // This is checked on every physics step while the player stays in the trigger.
-            if (Input.GetButtonDown("OneXButton") || Input.GetKeyDown(KeyCode.E))
-            {
-                other.transform.position = otherTeleport.transform.position;
-            }
+            // Kept until the player leaves, so that Update reads the key press on every frame.
+            player = other;
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.name == "Player")
+        {
+            player = null;
         }
     }
 	
 	// Update is called once per frame
 	void Update () {
-
+        if (player != null && (Input.GetButtonDown("OneXButton") || Input.GetKeyDown(KeyCode.E)))
+        {
+            player.transform.position = otherTeleport.transform.position;
+        }
 	}
 }

@@ -10,11 +10,11 @@ public class particleScript : MonoBehaviour {
 	{
 
 
-		// This spawns a copy at pos; Play is then called on the referenced system.
-		Instantiate(particleSystem,
+		// This spawns a copy at pos and plays the copy there.
+		ParticleSystem copy = (ParticleSystem)Instantiate(particleSystem,
 		            pos,
-		            new Quaternion(0.0f, 0.0f, 0.0f, 0.0f));
-		particleSystem.Play();
+		            Quaternion.identity);
+		copy.Play();
 	}
 
 

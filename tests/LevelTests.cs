@@ -36,7 +36,7 @@ public class LevelTests
 	public void CoinPlaysAPickupSoundAndSparksAndIsGone()
 	{
 		string[] printed = Play.Parts(Play.ToLevel(1), Play.Hint("Left"), new[] { "Left 70" });
-		Assert.Matches(@"sound Sounds/(shoot|new|hurt|ammo_pickup) at \(8.00, 0.50, 0.00\) volume 1.00\nSparks\(Clone\) created at \(8.00, 0.50, 0.00\)\nSparks played at .*\nCoin destroyed\n", printed[^1]);
+		Assert.Matches(@"sound Sounds/(shoot|new|hurt|ammo_pickup|switch) at \(8.00, 0.50, 0.00\) volume 1.00\nSparks\(Clone\) created at \(8.00, 0.50, 0.00\)\nSparks\(Clone\) played at \(8.00, 0.50, 0.00\)\nCoin destroyed\n", printed[^1]);
 	}
 
 	[Fact]
@@ -51,8 +51,8 @@ public class LevelTests
 		Assert.Contains("running volume 1.00 pitch 1.00", level3[7]);
 		Assert.Contains("running volume 0.00", level3[8]);
 		Assert.Single(Regex.Matches(printed[^6], "sound Sounds/switch at \\(0.00, 0.00, 0.00\\) volume 0.30"));
-		Assert.Single(Regex.Matches(printed[^5], "sound Sounds/switch"));
-		Assert.Equal(2, Regex.Matches(string.Join("", printed), "Sounds/switch").Count);
+		Assert.Single(Regex.Matches(printed[^5], "sound Sounds/switch at \\(0.00"));
+		Assert.Equal(2, Regex.Matches(string.Join("", printed), "Sounds/switch at \\(0.00").Count);
 		Assert.Contains("sound Sounds/explosion at (8.00", printed[^1]);
 	}
 

@@ -19,7 +19,7 @@ public class ScreenTests
 	[Fact]
 	public void StoryPagesAreTypedSplitAtTildeAndTurnedOnlyWhenFullyTyped()
 	{
-		string[] printed = Play.Lines("Space", "- 41", "Space 5", "- 400", "Space 5", "- 200", "Space 5");
+		string[] printed = Play.Lines("Space", "- 41", "Space 5", "- 400", "A 5", "- 200", "Space 5");
 		Assert.EndsWith("text (alpha 1.00): Ok, it's t", printed[2]);
 		Assert.EndsWith("text (alpha 1.00): Ok, it's ti", printed[3]);
 		Assert.Contains("So where do I begin...\n  \n  Press A (or spacebar) to continue...", printed[4]);
@@ -31,7 +31,8 @@ public class ScreenTests
 	[Fact]
 	public void ExitsRouteThroughTheStoriesToEndAndBackToStart()
 	{
-		string[] printed = Play.Parts(Play.ToLevel(5), Play.Hint("Right"), new[] { "Right 280" }, Play.Story(2), new[] { "Space" });
+		// Space held on past the last page, and then on End, skips neither End nor Start.
+		string[] printed = Play.Parts(Play.ToLevel(5), Play.Hint("Right"), new[] { "Right 280" }, Play.Story(1), new[] { "- 400", "Space 20", "Space 20" });
 		string[] scenes = string.Join("", printed).Split('\n').Where(line => line.StartsWith("scene ")).ToArray();
 		Assert.Equal(new[] { "Start", "Story", "Level1", "Story", "Level2", "Story", "Level3", "Level4", "Story", "Level5", "Story", "End", "Start" }, scenes.Select(line => line.Split(' ')[1]));
 	}

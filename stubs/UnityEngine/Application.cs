@@ -43,9 +43,9 @@ namespace UnityEngine
 			s_FirstFrame = firstFrame;
 		}
 
-		public static bool anyKey
+		public static bool anyKeyDown
 		{
-			get { return s_Held.Length > 0; }
+			get { return s_FirstFrame && s_Held.Length > 0; }
 		}
 
 		public static float GetAxis(string axisName)
@@ -59,7 +59,12 @@ namespace UnityEngine
 
 		public static bool GetButtonDown(string buttonName)
 		{
-			return s_FirstFrame && Held(buttonName == "OneAButton" ? "A" : buttonName == "OneXButton" ? "X" : buttonName) > 0f;
+			return s_FirstFrame && GetButton(buttonName);
+		}
+
+		public static bool GetButton(string buttonName)
+		{
+			return Held(buttonName == "OneAButton" ? "A" : buttonName == "OneXButton" ? "X" : buttonName) > 0f;
 		}
 
 		public static bool GetKeyDown(KeyCode key)

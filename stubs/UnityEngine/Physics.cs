@@ -97,6 +97,13 @@ namespace UnityEngine
 			{
 				Engine.Send(overlap.Value.gameObject, s_Overlaps.Contains(overlap) ? "OnTriggerStay" : "OnTriggerEnter", overlap.Key);
 			}
+			foreach (KeyValuePair<Collider, Collider> overlap in s_Overlaps)
+			{
+				if (!overlaps.Contains(overlap))
+				{
+					Engine.Send(overlap.Value.gameObject, "OnTriggerExit", overlap.Key);
+				}
+			}
 			s_Overlaps = overlaps;
 		}
 

@@ -66,6 +66,11 @@ namespace UnityEngine
 			this.z = z;
 			this.w = w;
 		}
+
+		public static Quaternion identity
+		{
+			get { return new Quaternion(0f, 0f, 0f, 1f); }
+		}
 	}
 
 	public struct Color
