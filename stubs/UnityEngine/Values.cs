@@ -59,17 +59,9 @@ namespace UnityEngine
 
 		public float w;
 
-		public Quaternion(float x, float y, float z, float w)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-			this.w = w;
-		}
-
 		public static Quaternion identity
 		{
-			get { return new Quaternion(0f, 0f, 0f, 1f); }
+			get { return new Quaternion { w = 1f }; }
 		}
 	}
 
