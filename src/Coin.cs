@@ -9,7 +9,7 @@ public class Coin : MonoBehaviour
 	private void Update()
 	{
 		// Turns one degree per rendered frame, so spin speed follows the frame rate.
-		base.transform.Rotate(new Vector3(0f, 1f, 0f));
+		transform.Rotate(new Vector3(0f, 1f, 0f));
 	}
 
 	private void OnTriggerEnter()
@@ -38,10 +38,9 @@ public class Coin : MonoBehaviour
 				break;
 			}
 		}
-		sound.PlayAudio(text, base.transform.position);
+		sound.PlayAudio(text, transform.position);
 		// The object named Player must carry a particleScript.
-		GameObject gameObject = GameObject.Find("Player");
-		gameObject.GetComponent<particleScript>().PlayParticle(base.transform.position);
-		Object.Destroy(base.gameObject);
+		GameObject.Find("Player").GetComponent<particleScript>().PlayParticle(transform.position);
+		Object.Destroy(gameObject);
 	}
 }

@@ -11,7 +11,7 @@ public class Level2Code : MonoBehaviour
 	private void OnTriggerEnter()
 	{
 		// Only the trigger named 1 turns jumping on.
-		if (base.gameObject.name == "1")
+		if (gameObject.name == "1")
 		{
 			MoveScript.IsJumpActive = true;
 		}

@@ -5,7 +5,7 @@ public class Level3Code : MonoBehaviour
 	private void OnTriggerEnter()
 	{
 		// Trigger 1 restores the running sound, normal direction and jumping together.
-		if (base.gameObject.name == "1")
+		if (gameObject.name == "1")
 		{
 			MoveScript.IsWalkEnabled = true;
 			MoveScript.AreControlsInverted = false;

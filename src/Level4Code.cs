@@ -8,14 +8,14 @@ public class Level4Code : MonoBehaviour
 	private void OnTriggerEnter()
 	{
 		// Runs once per instance; trigger 3 instead fixes coin sounds to the explosion.
-		if (base.gameObject.name == "1" && !m_PlayedSfx)
+		if (gameObject.name == "1" && !m_PlayedSfx)
 		{
 			MoveScript.AreControlsInverted = false;
 			MoveScript.IsJumpActive = true;
 			m_PlayedSfx = true;
 			StartCoroutine(PostponeSound());
 		}
-		else if (base.gameObject.name == "3")
+		else if (gameObject.name == "3")
 		{
 			Coin.HasRandomNoises = false;
 		}

@@ -95,7 +95,7 @@ public class MoveScript : MonoBehaviour
 		{
 			num *= -1f;
 		}
-		base.transform.position += new Vector3(num, 0f, 0f);
+		transform.position += new Vector3(num, 0f, 0f);
 		prevstep = num;
 		float num2 = Mathf.Abs(num);
 		if (num2 == 0f || !m_TouchingPlatform || !IsWalkEnabled)
@@ -120,7 +120,7 @@ public class MoveScript : MonoBehaviour
 		RaycastHit hitInfo;
 		// Re-grounds every frame, not only on collision, so standing on a platform keeps both
 		// jumps available.
-		if (Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
+		if (Physics.Raycast(transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
 		{
 			m_CanDoubleJump = true;
 			m_TouchingPlatform = true;
@@ -143,10 +143,10 @@ public class MoveScript : MonoBehaviour
 		}
 		// Sampled here because the collision callback sees a velocity the impact has already
 		// changed.
-		velY = base.transform.rigidbody.velocity.y;
+		velY = transform.rigidbody.velocity.y;
 		if (highFall)
 		{
-			playSound.PlayAudio("Sounds/hurt", base.transform.position);
+			playSound.PlayAudio("Sounds/hurt", transform.position);
 			highFall = false;
 		}
 	}
@@ -161,8 +161,8 @@ public class MoveScript : MonoBehaviour
 	{
 		// Cancels the current vertical speed. With mass 1 the body always leaves at JumpValues.y,
 		// e.g. falling at -5 gives an impulse of 21.
-		m_JumpVelocity = new Vector3(JumpValues.x * (float)sign, JumpValues.y - base.rigidbody.velocity.y, 0f);
-		base.rigidbody.AddForce(m_JumpVelocity, ForceMode.Impulse);
+		m_JumpVelocity = new Vector3(JumpValues.x * sign, JumpValues.y - rigidbody.velocity.y, 0f);
+		rigidbody.AddForce(m_JumpVelocity, ForceMode.Impulse);
 	}
 
 	private void OnCollisionEnter(Collision collision)
@@ -170,20 +170,20 @@ public class MoveScript : MonoBehaviour
 		if (collision.collider.name.Contains("Platform"))
 		{
 			RaycastHit hitInfo;
-			if (Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
+			if (Physics.Raycast(transform.position, Vector3.down, out hitInfo) && hitInfo.distance < 0.5f)
 			{
 				m_CanDoubleJump = true;
 				m_TouchingPlatform = true;
 			}
-			Physics.Raycast(base.transform.position, Vector3.left, out hitInfo);
+			Physics.Raycast(transform.position, Vector3.left, out hitInfo);
 			if (hitInfo.distance < 0.5f)
 			{
-				base.transform.position += new Vector3(reposition, 0f, 0f);
+				transform.position += new Vector3(reposition, 0f, 0f);
 			}
-			Physics.Raycast(base.transform.position, Vector3.right, out hitInfo);
+			Physics.Raycast(transform.position, Vector3.right, out hitInfo);
 			if (hitInfo.distance < 0.5f)
 			{
-				base.transform.position += new Vector3(reposition, 0f, 0f);
+				transform.position += new Vector3(reposition, 0f, 0f);
 			}
 		}
 		// A fall of 20 or faster counts as a hard landing, whatever was hit.
@@ -199,7 +199,7 @@ public class MoveScript : MonoBehaviour
 		{
 			RaycastHit hitInfo;
 			// Leaving a wall while still standing on ground keeps the grounded state.
-			if (!Physics.Raycast(base.transform.position, Vector3.down, out hitInfo) || hitInfo.distance > 0.5f)
+			if (!Physics.Raycast(transform.position, Vector3.down, out hitInfo) || hitInfo.distance > 0.5f)
 			{
 				m_TouchingPlatform = false;
 			}

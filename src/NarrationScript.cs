@@ -18,7 +18,7 @@ public class NarrationScript : MonoBehaviour
 	private void OnTriggerEnter(Collider collider)
 	{
 		// Fires once per trigger and only for the object named Player.
-		if (!m_Triggered && !(collider.name != "Player"))
+		if (!m_Triggered && collider.name == "Player")
 		{
 			m_Triggered = true;
 			// Needs an object named Narrator with a NarratorScript.

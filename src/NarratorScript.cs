@@ -119,7 +119,7 @@ public class NarratorScript : MonoBehaviour
 		Rect rect = new Rect(num, num2, HintBackground.width, HintBackground.height);
 		num = rect.x + 50f;
 		// Text sits 50 px in; with font size 20 and that panel, at y 140.
-		num2 = rect.y + (rect.height - (float)GuiStyle.fontSize * 1.5f) / 2f - 25f;
+		num2 = rect.y + (rect.height - GuiStyle.fontSize * 1.5f) / 2f - 25f;
 		Rect position = new Rect(num, num2, rect.width, rect.height);
 		string text = m_Text;
 		if (m_Text.Length == m_TextLength)

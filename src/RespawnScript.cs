@@ -6,7 +6,7 @@ public class RespawnScript : MonoBehaviour
 
 	private void OnTriggerEnter()
 	{
-		if ((bool)SpawnPoint)
+		if (SpawnPoint)
 		{
 			GameObject gameObject = GameObject.Find("Player");
 			// Zeroed so the fall speed is not kept after the move; any collider entering triggers

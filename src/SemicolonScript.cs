@@ -8,7 +8,7 @@ public class SemicolonScript : MonoBehaviour
 		{
 			// Static, so double jump stays on in later levels.
 			MoveScript.IsDoubleJumpActive = true;
-			Object.Destroy(base.gameObject);
+			Object.Destroy(gameObject);
 		}
 	}
 }
