@@ -14,7 +14,7 @@ public class Coin : MonoBehaviour
 
 	private void OnTriggerEnter()
 	{
-		string text = "Sounds/explosion";
+		string audioFile = "Sounds/explosion";
 		// A random sound per pickup; once a level clears this flag, every coin plays the
 		// explosion.
 		if (HasRandomNoises)
@@ -22,23 +22,23 @@ public class Coin : MonoBehaviour
 			switch (Random.Range(1, 6))
 			{
 			case 1:
-				text = "Sounds/shoot";
+				audioFile = "Sounds/shoot";
 				break;
 			case 2:
-				text = "Sounds/new";
+				audioFile = "Sounds/new";
 				break;
 			case 3:
-				text = "Sounds/hurt";
+				audioFile = "Sounds/hurt";
 				break;
 			case 4:
-				text = "Sounds/ammo_pickup";
+				audioFile = "Sounds/ammo_pickup";
 				break;
 			case 5:
-				text = "Sounds/switch";
+				audioFile = "Sounds/switch";
 				break;
 			}
 		}
-		sound.PlayAudio(text, transform.position);
+		sound.PlayAudio(audioFile, transform.position);
 		// The object named Player must carry a particleScript.
 		GameObject.Find("Player").GetComponent<particleScript>().PlayParticle(transform.position);
 		Object.Destroy(gameObject);

@@ -90,23 +90,23 @@ public class MoveScript : MonoBehaviour
 		}
 		// Time.deltaTime here is the fixed step; at 0.02 s, full stick and speed 5 move the body
 		// 0.1 units.
-		float num = Input.GetAxis("Horizontal") * Time.deltaTime * m_XSpeed;
+		float step = Input.GetAxis("Horizontal") * Time.deltaTime * m_XSpeed;
 		if (AreControlsInverted)
 		{
-			num *= -1f;
+			step *= -1f;
 		}
-		transform.position += new Vector3(num, 0f, 0f);
-		prevstep = num;
-		float num2 = Mathf.Abs(num);
-		if (num2 == 0f || !m_TouchingPlatform || !IsWalkEnabled)
+		transform.position += new Vector3(step, 0f, 0f);
+		prevstep = step;
+		float stepSize = Mathf.Abs(step);
+		if (stepSize == 0f || !m_TouchingPlatform || !IsWalkEnabled)
 		{
 			audio.volume = 0f;
 			return;
 		}
 		// Lerp clamps t to 0..1: a 0.05 step gives volume 0.5 and pitch 0.8, and 0.1 or more gives
 		// full volume and pitch 1.
-		audio.volume = Mathf.Lerp(0f, 1f, num2 / 1f * 10f);
-		audio.pitch = Mathf.Lerp(0.6f, 1f, num2 / 1f * 10f);
+		audio.volume = Mathf.Lerp(0f, 1f, stepSize / 1f * 10f);
+		audio.pitch = Mathf.Lerp(0.6f, 1f, stepSize / 1f * 10f);
 	}
 
 	private void Update()

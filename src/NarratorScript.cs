@@ -114,13 +114,13 @@ public class NarratorScript : MonoBehaviour
 		GUI.color = m_GUIStyleColor;
 		// Integer centring, raised by a quarter of the screen; at 1280x720 an 800x200 texture sits
 		// at (240, 80).
-		float num = (Screen.width - HintBackground.width) / 2;
-		float num2 = (Screen.height - HintBackground.height) / 2 - Screen.height / 4;
-		Rect rect = new Rect(num, num2, HintBackground.width, HintBackground.height);
-		num = rect.x + 50f;
+		float x = (Screen.width - HintBackground.width) / 2;
+		float y = (Screen.height - HintBackground.height) / 2 - Screen.height / 4;
+		Rect rect = new Rect(x, y, HintBackground.width, HintBackground.height);
+		x = rect.x + 50f;
 		// Text sits 50 px in; with font size 20 and that panel, at y 140.
-		num2 = rect.y + (rect.height - GuiStyle.fontSize * 1.5f) / 2f - 25f;
-		Rect position = new Rect(num, num2, rect.width, rect.height);
+		y = rect.y + (rect.height - GuiStyle.fontSize * 1.5f) / 2f - 25f;
+		Rect position = new Rect(x, y, rect.width, rect.height);
 		string text = m_Text;
 		if (m_Text.Length == m_TextLength)
 		{

@@ -8,11 +8,11 @@ public class RespawnScript : MonoBehaviour
 	{
 		if (SpawnPoint)
 		{
-			GameObject gameObject = GameObject.Find("Player");
+			GameObject player = GameObject.Find("Player");
 			// Zeroed so the fall speed is not kept after the move; any collider entering triggers
 			// it.
-			gameObject.rigidbody.velocity = Vector3.zero;
-			gameObject.transform.position = SpawnPoint.position;
+			player.rigidbody.velocity = Vector3.zero;
+			player.transform.position = SpawnPoint.position;
 		}
 	}
 }

@@ -10,17 +10,17 @@ public class SceneManager : MonoBehaviour
     {
         // While Story is shown, PreviousLevel names the scene it followed, so routing continues
         // from there.
-        string text = PreviousLevel;
+        string level = PreviousLevel;
         if (Application.loadedLevelName != "Story")
         {
-            text = Application.loadedLevelName;
-            PreviousLevel = text;
+            level = Application.loadedLevelName;
+            PreviousLevel = level;
         }
         // A scene with a story entry goes to Story first; the call from Story has StoryOn set and
         // moves on.
-        if (text == "Start")
+        if (level == "Start")
         {
-            if (!StoryOn && Stories.Get.ContainsKey(text))
+            if (!StoryOn && Stories.Get.ContainsKey(level))
             {
                 StoryOn = true;
                 Application.LoadLevel("Story");
@@ -31,19 +31,18 @@ public class SceneManager : MonoBehaviour
                 Application.LoadLevel("Level1");
             }
         }
-        else if (text == "End")
+        else if (level == "End")
         {
             Application.LoadLevel("Start");
         }
-        else if (text.Contains("Level"))
+        else if (level.Contains("Level"))
         {
             // Only the last character is read, e.g. Level4 leads to Level5.
-            int num = int.Parse(text.Substring(text.Length - 1));
-            int num2 = num + 1;
-            string text2 = "Level" + num2;
-            if (Application.CanStreamedLevelBeLoaded(text2))
+            int levelNumber = int.Parse(level.Substring(level.Length - 1));
+            string nextLevel = "Level" + (levelNumber + 1);
+            if (Application.CanStreamedLevelBeLoaded(nextLevel))
             {
-                if (!StoryOn && Stories.Get.ContainsKey(text))
+                if (!StoryOn && Stories.Get.ContainsKey(level))
                 {
                     StoryOn = true;
                     Application.LoadLevel("Story");
@@ -51,10 +50,10 @@ public class SceneManager : MonoBehaviour
                 else
                 {
                     StoryOn = false;
-                    Application.LoadLevel(text2);
+                    Application.LoadLevel(nextLevel);
                 }
             }
-            else if (!StoryOn && Stories.Get.ContainsKey(text))
+            else if (!StoryOn && Stories.Get.ContainsKey(level))
             {
                 StoryOn = true;
                 Application.LoadLevel("Story");

@@ -9,12 +9,12 @@ public class audioScript  {
 
     }
 
-    public void PlayAudio(string audioFile, Vector3 positionz)
+    public void PlayAudio(string audioFile, Vector3 position)
     {
 
 
         // The path is relative to a Resources folder and has no extension.
         var sound = Resources.Load(audioFile) as AudioClip;
-        AudioSource.PlayClipAtPoint(sound, positionz);
+        AudioSource.PlayClipAtPoint(sound, position);
     }
 }
