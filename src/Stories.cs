@@ -10,13 +10,14 @@ public class Stories
 
 	static Stories()
 	{
-		Dictionary<string, string> dictionary = new Dictionary<string, string>();
-		dictionary.Add("Start", "Ok, it's time to make the make the game that I always wanted.\nSo where do I begin...~Let's start with player movement!");
-		dictionary.Add("Level1", "Shouldn’t I add some graphics?~Oh let's not forget about jumping too.\nAlright!");
-		dictionary.Add("Level2", "................~No, I won't give it up again.\nLet's fix this!");
-		dictionary.Add("Level4", "Awesome! I got that working now.\nWhat's next?");
-		dictionary.Add("Level5", "Great! Getting close to finishing the game.~Just a few more tests.");
-		dictionary.Add("Level6", string.Empty);
-		Get = dictionary;
+		Get = new Dictionary<string, string>
+		{
+			{ "Start", "Ok, it's time to make the make the game that I always wanted.\nSo where do I begin...~Let's start with player movement!" },
+			{ "Level1", "Shouldn’t I add some graphics?~Oh let's not forget about jumping too.\nAlright!" },
+			{ "Level2", "................~No, I won't give it up again.\nLet's fix this!" },
+			{ "Level4", "Awesome! I got that working now.\nWhat's next?" },
+			{ "Level5", "Great! Getting close to finishing the game.~Just a few more tests." },
+			{ "Level6", string.Empty }
+		};
 	}
 }
