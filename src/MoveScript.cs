@@ -105,8 +105,8 @@ public class MoveScript : MonoBehaviour
 		}
 		// Lerp clamps t to 0..1: a 0.05 step gives volume 0.5 and pitch 0.8, and 0.1 or more gives
 		// full volume and pitch 1.
-		audio.volume = Mathf.Lerp(0f, 1f, stepSize / 1f * 10f);
-		audio.pitch = Mathf.Lerp(0.6f, 1f, stepSize / 1f * 10f);
+		audio.volume = Mathf.Lerp(0f, 1f, stepSize / m_MaxAbsHMovement * 10f);
+		audio.pitch = Mathf.Lerp(0.6f, 1f, stepSize / m_MaxAbsHMovement * 10f);
 	}
 
 	private void Update()

@@ -82,7 +82,7 @@ public class NarratorScript : MonoBehaviour
 		{
 			m_OnScreenTimer += Time.deltaTime;
 			// Always true after adding a positive delta, so one character is added per frame.
-			if (m_OnScreenTimer > 0f)
+			if (m_OnScreenTimer > m_MessageFrequency)
 			{
 				m_OnScreenTimer = 0f;
 				if (m_Characters.Count > 0)
