@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 5 to 12: what the Player does inside a level.
+/// What the Player does inside a level.
 /// </summary>
 public class LevelTests
 {

@@ -2,8 +2,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 4 and 13: the start screen, the story screens, the menu and the route through the
-/// levels.
+/// The start screen, the story screens, the menu and the route through the levels.
 /// </summary>
 public class ScreenTests
 {
